@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class MainMenuAnimationScript : MonoBehaviour {
+
+	public GameObject img1 ;
+	public GameObject img2 ;
+	public GameObject img3 ;
+	public GameObject img4 ;
+	int currentImg ;
+	
+	// Use this for initialization
+	void Start () {
+		Time.timeScale = 1 ;
+		currentImg = 1 ;
+		// Cycles img1 to img4 every 6 s, starting at once. currentImg wraps from 4 back to 1.
+		InvokeRepeating("playAnimation" , 0.0f , 6.0f) ;
+	}
+
+	void playAnimation(){
+		HideAll() ;
+		if(currentImg == 1)			img1.SetActive(true) ;
+		else if(currentImg == 2)	img2.SetActive(true) ;
+		else if(currentImg == 3)	img3.SetActive(true);
+		else if(currentImg == 4)	img4.SetActive(true);
+		currentImg++ ;
+		if(currentImg > 4)		currentImg = 1 ;
+	}
+
+	void HideAll(){
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
