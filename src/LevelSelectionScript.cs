@@ -36,7 +36,7 @@ public class LevelSelectionScript : MonoBehaviour {
 			
 		}
 		
-		for(int i=0; i<totalLevels; i++)
+		for(int i=0; i<totalLevels && i<10; i++)
 			locks[i].SetActive(false);
 
 

@@ -27,7 +27,10 @@ public class MainMenuAnimationScript : MonoBehaviour {
 	}
 
 	void HideAll(){
-
+		img1.SetActive(false) ;
+		img2.SetActive(false) ;
+		img3.SetActive(false) ;
+		img4.SetActive(false) ;
 	}
 	
 	// Update is called once per frame

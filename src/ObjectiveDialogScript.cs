@@ -39,6 +39,7 @@ public class ObjectiveDialogScript : MonoBehaviour
         FindObjectOfType<GameplayScript>().HideGameButtons();
         // Sets the static start flag other scripts read; it stays true until something resets it.
         GameplayScript.isGameStarted = true;
+        GameObject.FindGameObjectWithTag("Fire").GetComponent<Rigidbody>().isKinematic = false;
        // A zero delay still defers hiding to a later frame.
        Invoke("HideObjectiveDialog", 0);
     }

@@ -34,7 +34,7 @@ public class PauseMenuScript : MonoBehaviour {
         }
        
         // Time stops two seconds later so the show animation can play first; resuming within that
-        // window still lets the pending Invoke freeze time.
+        // window cancels it.
         Invoke("time", 2);
 
       
@@ -48,6 +48,7 @@ public class PauseMenuScript : MonoBehaviour {
         // Time must run again before the close animation and the delayed dia call, since Invoke
         // waits in scaled time.
         Time.timeScale = 1;
+        CancelInvoke("time");
         foreach (GameObject a in pauseanim)
         {
             a.GetComponent<Animator>().SetBool("Close", true);

@@ -3,8 +3,8 @@ using UnityEngine;
 public class RsetScript : MonoBehaviour
 {
     /// <summary>
-    /// Static checkpoint pose shared across instances; it must be set before video becomes true,
-    /// otherwise the object snaps to the origin.
+    /// Static checkpoint pose shared across instances: the pose where the level starts, recorded in
+    /// Start.
     /// </summary>
     public static Vector3 chkPointP;
     public static Quaternion chkPointR;
@@ -16,6 +16,8 @@ public class RsetScript : MonoBehaviour
         void Start()
     {
         video = false;
+        chkPointP = transform.position;
+        chkPointR = transform.rotation;
     }
 
     public static bool video = false;
