@@ -267,7 +267,7 @@ namespace UnityEngine
             foreach (GameObject o in doomed) Remove(o);
             doomed.Clear();
             // A loaded scene starts at once, so that it is ready before the next frame's input.
-            if (SceneManager.LoadPending()) StartDue();
+            while (SceneManager.LoadPending()) StartDue();
         }
 
         static void StartDue()
