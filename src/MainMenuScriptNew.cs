@@ -57,7 +57,7 @@ public class MainMenuScriptNew : MonoBehaviour {
 	public void FreeModeButtonClicked()
 	{
 		PlayerPrefs.SetInt("ModeSelection" , 0) ;		// set the mode as free play mode
-		Application.LoadLevel("Evnironment Selection");
+		Application.LoadLevel("Environment Selection");
 
 	}
 

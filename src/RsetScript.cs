@@ -34,9 +34,9 @@ public class RsetScript : MonoBehaviour
             transform.rotation = chkPointR;
             GameObject.FindGameObjectWithTag("Fire").GetComponent<Rigidbody>().isKinematic = true;
             GameObject.Find("Main Camera").GetComponent<EVP.VehicleCameraController>().enabled = false;
-            // GameObject.Find only finds active objects, so after the first frame this lookup
-            // returns null and throws.
-            GameObject.Find("Monster Cars").SetActive(false);
+            // GameObject.Find only finds active objects, so once the monster cars are gone this
+            // lookup returns null and there is nothing left to hide.
+            GameObject.Find("Monster Cars")?.SetActive(false);
             Invoke("isk",.5f);
     }
     }

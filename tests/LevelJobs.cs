@@ -256,5 +256,7 @@ public class LevelJobs : Run
         Type("GameplayScript.Rsetbtn", "wait 0.5");
         Assert.Equal(new Vector3(5, 1, 10), Find("Bus").transform.position);
         Assert.False(Bus.isKinematic || Shown("Monster Cars"));
+        Type("GameplayScript.Rsetbtn", "wait 0.5");
+        Assert.False(Bus.isKinematic);
     }
 }

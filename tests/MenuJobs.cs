@@ -73,7 +73,7 @@ public class MenuJobs : Run
         Open("Selection MLB");
         Type("MainMenuScriptNew.FreeModeButtonClicked");
         Assert.Equal(0, Saved("ModeSelection"));
-        Assert.Contains("Scene 'Evnironment Selection' is not in the build", Output);
+        Assert.Contains("Scene 'Environment Selection' is not in the build", Output);
         Assert.True(Shown("MainMenu"));
         Type("MainMenuScriptNew.PlayButtonClicked");
         Assert.Equal(1, Saved("ModeSelection"));
