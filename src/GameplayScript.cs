@@ -114,16 +114,14 @@ public class GameplayScript : MonoBehaviour {
 	
 	public void ShowGameComplete()
 	{
-		int i = 0;
 		GameObject.Find("LevelCompleteSound").GetComponent<AudioSource>().Play();
 
 		// totalLevels counts unlocked levels. It grows only when the highest unlocked level is
 		// completed, so replays unlock nothing.
 		int totalLevels = PlayerPrefs.GetInt("totalLevels", 1);
 		int CurrentLevel = PlayerPrefs.GetInt("CurrentLevel", 1);
-		i = PlayerPrefs.GetInt ("CurrentLevel", 1);
 		// Reward is 1000 times the level number, e.g. level 4 pays 4000.
-		AddCash(1000*i);
+		AddCash(1000*CurrentLevel);
 
 		print("CurrentLevel" + CurrentLevel);
 		if (CurrentLevel == totalLevels)

@@ -9,7 +9,6 @@ public class LevelSelectionScriptScroll : MonoBehaviour {
 
 
 	    
-		int totalLevels = PlayerPrefs.GetInt("totalLevels", 1);
 
 	}
 	

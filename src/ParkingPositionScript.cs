@@ -50,7 +50,7 @@ public class ParkingPositionScript : MonoBehaviour
         {
             // fillAmount goes 0 to 1, so at one unit per second the gauge fills in about one
             // second of scaled time.
-            parkingImage.fillAmount += (float)Time.deltaTime;
+            parkingImage.fillAmount += Time.deltaTime;
         }
         else if (isInParkingPosition && !isReadyTostartParking)
         {
@@ -146,7 +146,7 @@ public class ParkingPositionScript : MonoBehaviour
         {
             // Snaps each bus to the zone's x and z while keeping its own height.
             a.transform.position = new Vector3(transform.position.x, a.transform.position.y, transform.position.z);
-            a.GetComponent<Transform>().rotation = gameObject.GetComponent<Transform>().rotation;
+            a.transform.rotation = transform.rotation;
             a.GetComponent<Rigidbody>().isKinematic = true;
         }
 
