@@ -31,14 +31,14 @@ public class LevelSelctSetting : MonoBehaviour {
 
 		// weather 1 is rain and 2 is snow. The default 0 and any other value fall back to sunny
 		// and are stored as 3.
-		int weath = PlayerPrefs.GetInt ("weather", 0);
+		int weather = PlayerPrefs.GetInt ("weather", 0);
 		
 		// The click handlers are reused to restore saved state, so each also plays the button
 		// sound and rewrites its key.
-		if (weath == 1) {
+		if (weather == 1) {
 			Rainclick();
 		}
-		else if (weath == 2) {
+		else if (weather == 2) {
 			Snowclick();
 		}
 		else{
@@ -46,16 +46,16 @@ public class LevelSelctSetting : MonoBehaviour {
 		}
 
 		// Controls 1 is buttons, 2 is steering and anything else is tilt.
-		int contolModer = PlayerPrefs.GetInt("Controls", 1);					// default = 1 ;
+		int controlMode = PlayerPrefs.GetInt("Controls", 1);					// default = 1 ;
 		
-		if(contolModer == 1)			ButtonsOptionClicked() ;
-		else if(contolModer == 2)		SteeringOptionClicked() ;
+		if(controlMode == 1)			ButtonsOptionClicked() ;
+		else if(controlMode == 2)		SteeringOptionClicked() ;
 		else					TiltOptionClicked() ;
 
 		// daynight 1 is day. Any other value shows and stores night (2).
-		int td = PlayerPrefs.GetInt ("daynight", 1);
+		int dayNight = PlayerPrefs.GetInt ("daynight", 1);
 		
-		if (td == 1) {
+		if (dayNight == 1) {
 			dayclick();		
 		}
 		else{
@@ -63,10 +63,10 @@ public class LevelSelctSetting : MonoBehaviour {
 		}
 
 		// sound 1 is on. Any other value turns sound off and stores 2.
-		int snd = PlayerPrefs.GetInt ("sound", 1);
+		int soundSetting = PlayerPrefs.GetInt ("sound", 1);
 	
 
-		if (snd == 1) {
+		if (soundSetting == 1) {
 			soundOnclick();
 		}
 		else{
@@ -110,9 +110,9 @@ public class LevelSelctSetting : MonoBehaviour {
 		BusSelection.SetActive (true);
 
 		// No default is given, so an unset key reads 0 and hides soundL.
-		int sd = PlayerPrefs.GetInt ("sound");		
+		int soundSetting = PlayerPrefs.GetInt ("sound");		
 		
-		if (sd == 1) {
+		if (soundSetting == 1) {
 			soundL.SetActive (true);		
 		}
 		else{

@@ -17,9 +17,9 @@ public class LevelSelectionScript : MonoBehaviour {
 	void Start () {
 		Time.timeScale = 1;
 
-		int sd = PlayerPrefs.GetInt ("sound");		
+		int soundSetting = PlayerPrefs.GetInt ("sound");		
 		
-		if (sd == 1) {
+		if (soundSetting == 1) {
 			sound.SetActive (true);		
 		}
 		else{

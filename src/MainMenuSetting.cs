@@ -21,45 +21,45 @@ public class MainMenuSetting : MonoBehaviour {
 
 		// Defaults are sunny (3), buttons (1), day (1) and sound on (1) when nothing was saved
 		// yet.
-		int setvalueW = PlayerPrefs.GetInt("weather", 3);
-		if (setvalueW == 1)
+		int weather = PlayerPrefs.GetInt("weather", 3);
+		if (weather == 1)
 		{
 			Rainclick();
 		}
-		else if (setvalueW == 2)
+		else if (weather == 2)
 		{
 			Snowclick();
 		}
-		else if (setvalueW == 3)
+		else if (weather == 3)
 		{
 			Sunnyclick();
 		}
-		int setvalue = PlayerPrefs.GetInt("Controls", 1);
+		int controlMode = PlayerPrefs.GetInt("Controls", 1);
 
-        if (setvalue == 1) {
+        if (controlMode == 1) {
             ButtonsOptionClicked();
         }
-        else if (setvalue == 2) {
+        else if (controlMode == 2) {
             SteeringOptionClicked();
         }
-        else if (setvalue == 3) {
+        else if (controlMode == 3) {
             TiltOptionClicked();
         }
-		int setvaluen = PlayerPrefs.GetInt("daynight", 1);
-		if (setvaluen == 1)
+		int dayNight = PlayerPrefs.GetInt("daynight", 1);
+		if (dayNight == 1)
 		{
 			dayclick();
 		}
-		else if (setvaluen == 2)
+		else if (dayNight == 2)
 		{
 			nightclick();
 		}
-		int setvalues = PlayerPrefs.GetInt("sound", 1);
+		int soundSetting = PlayerPrefs.GetInt("sound", 1);
 
-		if (setvalues == 1) {
+		if (soundSetting == 1) {
 			soundOnclick();
 		}
-		else if (setvalues== 2) {
+		else if (soundSetting== 2) {
 			soundoffclick();
 		}
 	}

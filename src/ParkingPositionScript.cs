@@ -164,14 +164,14 @@ public class ParkingPositionScript : MonoBehaviour
         }
         // Expects a child named "Characters" with at least three children carrying splineMove and
         // Animator.
-        GameObject CO = transform.Find("Characters").gameObject;
+        GameObject CharactersPos = transform.Find("Characters").gameObject;
         print("vv");
-        CO.transform.GetChild(0).GetComponent<splineMove>().enabled = true;
-        CO.transform.GetChild(1).GetComponent<splineMove>().enabled = true;
-        CO.transform.GetChild(2).GetComponent<splineMove>().enabled = true;
-        CO.transform.GetChild(0).GetComponent<Animator>().SetBool("walk", true);
-        CO.transform.GetChild(1).GetComponent<Animator>().SetBool("walk", true);
-        CO.transform.GetChild(2).GetComponent<Animator>().SetBool("walk", true);
+        CharactersPos.transform.GetChild(0).GetComponent<splineMove>().enabled = true;
+        CharactersPos.transform.GetChild(1).GetComponent<splineMove>().enabled = true;
+        CharactersPos.transform.GetChild(2).GetComponent<splineMove>().enabled = true;
+        CharactersPos.transform.GetChild(0).GetComponent<Animator>().SetBool("walk", true);
+        CharactersPos.transform.GetChild(1).GetComponent<Animator>().SetBool("walk", true);
+        CharactersPos.transform.GetChild(2).GetComponent<Animator>().SetBool("walk", true);
         OpenGateButton.SetActive(false);
     }
 
